@@ -83,7 +83,7 @@ namespace TelteVio
                                 item.SubItems.Add(StringLookup.Get(734));
                                 item.Text = StringLookup.Get(3188);
                                 item.ForeColor = Color.Blue;
-                                ExamScore += obj.Score;
+                                ExamScore += (float)obj.Score;
                             }
                             else
                             {

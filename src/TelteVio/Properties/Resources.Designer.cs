@@ -300,7 +300,7 @@ namespace TelteVio.Properties {
 			return ((System.Drawing.Bitmap)(obj));
 		}
 		
-		internal static System.Drawing.Bitmap ResourceBitmap50() {
+		internal static System.Drawing.Bitmap ResourceBitmapSubmit() {
 			object obj = Manager.GetObject("提交试卷", resourceCulture);
 			return ((System.Drawing.Bitmap)(obj));
 		}
