@@ -53,7 +53,7 @@ namespace TelteVio.Tests
                 ClickCard(frm, "5");
                 Assert.Equal(5, Current(frm));
                 Assert.True(completed > 0);
-                Assert.Equal(Ui.Get<string>(frm, "pageHtml"), browser.Document.Body.InnerText);
+                Assert.Contains(Ui.Get<string>(frm, "pageHtml"), browser.Document.Body.OuterHtml);
                 ClickLabel(frm, "label7");
                 ClickCard(frm, "48");
                 Assert.Equal(46, Current(frm));

@@ -59,6 +59,9 @@ namespace TelteVio.Tests
                     Assert.True(Ui.Get<Panel>(exam, "panel7").Visible);
                     Assert.True(Ui.Get<PictureBox>(exam, "pcAnSave").Visible);
                     Assert.True(Common.TestTimeleft > 2690 && Common.TestTimeleft <= 2700);
+                    Common.TestTimeleft = 61;
+                    Ui.Call(exam, "practiceTimer_Tick", null, EventArgs.Empty);
+                    Assert.Equal("1: 0", Ui.Get<Label>(exam, "label8").Text);
                     exam.Close();
                 });
             }, "update jft_exam set Time = 45");

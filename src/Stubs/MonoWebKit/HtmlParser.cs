@@ -1,7 +1,7 @@
 // Stand-in for the browser engine: a small tolerant HTML parser for the DOM in Dom.cs. It draws
-// nothing. It knows tags, attributes ('..', ".." or bare values), text, void elements, raw text
-// elements (script, style, textarea, title) and a few implied end tags; comments are skipped and
-// stray end tags ignored. It is not an HTML5 tree builder.
+// nothing. It knows tags, attributes ('..', ".." or bare values), text and void elements; comments
+// and <!DOCTYPE ..> are skipped, stray end tags ignored, and an element stays open until its own
+// end tag (or the end of its parent). It is not an HTML5 tree builder.
 
 using System;
 using System.Collections.Generic;
@@ -16,92 +16,62 @@ namespace Mono.WebKit
             "isindex", "keygen", "link", "meta", "param", "source", "track", "wbr",
         };
 
-        static readonly HashSet<string> RawTextTags = new HashSet<string> { "script", "style", "textarea", "title", "xmp" };
-
-        // Opening one of these closes an open <p>.
-        static readonly HashSet<string> ClosesP = new HashSet<string>
-        {
-            "address", "article", "aside", "blockquote", "div", "dl", "fieldset", "footer", "form",
-            "h1", "h2", "h3", "h4", "h5", "h6", "header", "hr", "menu", "nav", "ol", "p", "pre",
-            "section", "table", "ul",
-        };
-
-        // Opening one of these closes an open element of the same name.
-        static readonly HashSet<string> NoSelfNesting = new HashSet<string> { "li", "option", "dt", "dd", "tr", "td", "th" };
-
         internal static bool IsVoid(string localName) => VoidTags.Contains(localName);
+
+        static bool Is(object node, string localName) => node is DomElement && ((DomElement)node).LocalName == localName;
 
         // Parses a whole page: the result is an <html> element holding <head> and <body>, made up
         // where the text has none (a text without tags ends up in the body).
-        internal static DomElement ParseDocument(string html, DomDocument owner, out string docType)
+        internal static DomElement ParseDocument(string html)
         {
-            var top = Parse(html, owner, out docType);
-            DomElement root = top.Find(n => n is DomElement && n.LocalName == "html") as DomElement;
-            var nodes = new List<DomNode>();
+            var top = Parse(html);
+            var nodes = new List<object>();
             foreach (var node in top)
-                if (node == root) nodes.AddRange(root.Kids); else nodes.Add(node);
-            if (root == null) root = new DomElement(owner, "html");
-            foreach (var kid in root.Kids) kid.ParentNode = null;
+                if (Is(node, "html")) nodes.AddRange(((DomElement)node).Kids); else nodes.Add(node);
+            var root = top.Find(n => Is(n, "html")) as DomElement ?? new DomElement("html");
             root.Kids.Clear();
 
-            var head = nodes.Find(n => n is DomElement && n.LocalName == "head") ?? new DomElement(owner, "head");
-            var body = nodes.Find(n => n is DomElement && n.LocalName == "body") ?? new DomElement(owner, "body");
+            var head = nodes.Find(n => Is(n, "head")) ?? new DomElement("head");
+            var body = nodes.Find(n => Is(n, "body")) as DomElement ?? new DomElement("body");
             int before = 0;
             bool afterBody = false;
             foreach (var node in nodes)
             {
                 if (node == head) continue;
                 if (node == body) { afterBody = true; continue; }
-                var text = node as DomText;
-                if (text != null && string.IsNullOrWhiteSpace(text.Raw)) continue;
-                body.Insert(node, afterBody ? -1 : before++);
+                if (node is string && string.IsNullOrWhiteSpace((string)node)) continue;
+                body.Kids.Insert(afterBody ? body.Kids.Count : before++, node);
             }
-            root.Insert(head, -1);
-            root.Insert(body, -1);
+            root.Kids.Add(head);
+            root.Kids.Add(body);
             return root;
         }
 
-        internal static List<DomNode> Parse(string html, DomDocument owner)
-        {
-            string docType;
-            return Parse(html, owner, out docType);
-        }
-
-        // Parses html into its top-level nodes.
-        internal static List<DomNode> Parse(string html, DomDocument owner, out string docType)
+        // Parses html into its top-level nodes: DomElement, or string for text as written.
+        static List<object> Parse(string html)
         {
             html = html ?? "";
-            docType = null;
-            var top = new List<DomNode>();
+            var top = new List<object>();
             var open = new List<DomElement>();
             int i = 0, n = html.Length;
-            Action<DomNode> add = node =>
+            Action<object> add = node =>
             {
-                if (open.Count > 0) open[open.Count - 1].Insert(node, -1); else top.Add(node);
+                if (open.Count > 0) open[open.Count - 1].Kids.Add(node); else top.Add(node);
             };
 
             while (i < n)
             {
                 int lt = html.IndexOf('<', i);
                 if (lt < 0) lt = n;
-                if (lt > i) add(new DomText(owner, html.Substring(i, lt - i)));
+                if (lt > i) add(html.Substring(i, lt - i));
                 if (lt >= n) break;
                 i = lt;
 
-                if (At(html, i, "<!--"))
+                if (At(html, i, "<!"))
                 {
-                    int end = html.IndexOf("-->", i + 4, StringComparison.Ordinal);
-                    i = end < 0 ? n : end + 3;
-                    continue;
-                }
-                if (At(html, i, "<!") || At(html, i, "<?"))
-                {
-                    int end = html.IndexOf('>', i);
-                    if (end < 0) end = n;
-                    string decl = html.Substring(i + 2, end - i - 2).Trim();
-                    if (decl.StartsWith("doctype", StringComparison.OrdinalIgnoreCase))
-                        docType = decl.Substring(7).Trim();
-                    i = Math.Min(n, end + 1);
+                    bool comment = At(html, i, "<!--");
+                    int end = comment ? html.IndexOf("-->", i + 4, StringComparison.Ordinal) : html.IndexOf('>', i);
+                    i = end < 0 ? n : end + (comment ? 3 : 1);
                     continue;
                 }
                 if (At(html, i, "</"))
@@ -116,39 +86,22 @@ namespace Mono.WebKit
                 }
                 if (i + 1 >= n || !char.IsLetter(html[i + 1]))
                 {
-                    add(new DomText(owner, "<"));
+                    add("<");
                     i++;
                     continue;
                 }
 
                 i++;
-                var el = new DomElement(owner, ReadName(html, ref i));
-                el.SelfClosed = ReadAttributes(html, ref i, el, owner);
-                string tag = el.LocalName;
-                if (open.Count > 0)
-                {
-                    string last = open[open.Count - 1].LocalName;
-                    if ((last == "p" && ClosesP.Contains(tag)) || (last == tag && NoSelfNesting.Contains(tag)))
-                        open.RemoveAt(open.Count - 1);
-                }
+                var el = new DomElement(ReadName(html, ref i));
+                el.SelfClosed = ReadAttributes(html, ref i, el);
                 add(el);
-                if (el.SelfClosed || VoidTags.Contains(tag)) continue;
-                if (RawTextTags.Contains(tag))
-                {
-                    int end = html.IndexOf("</" + tag, i, StringComparison.OrdinalIgnoreCase);
-                    if (end < 0) end = n;
-                    if (end > i) el.Insert(new DomText(owner, html.Substring(i, end - i)), -1);
-                    int gt = end < n ? html.IndexOf('>', end) : -1;
-                    i = gt < 0 ? n : gt + 1;
-                    continue;
-                }
-                open.Add(el);
+                if (!el.SelfClosed && !IsVoid(el.LocalName)) open.Add(el);
             }
             return top;
         }
 
         // Reads attributes up to and past the closing '>'; true when the tag ends with "/>".
-        static bool ReadAttributes(string html, ref int i, DomElement el, DomDocument owner)
+        static bool ReadAttributes(string html, ref int i, DomElement el)
         {
             int n = html.Length;
             while (i < n)
@@ -167,31 +120,29 @@ namespace Mono.WebKit
                 int start = i;
                 while (i < n && !char.IsWhiteSpace(html[i]) && html[i] != '=' && html[i] != '>' && html[i] != '/') i++;
                 if (i == start) { i++; continue; } // a stray '='
-                string name = html.Substring(start, i - start);
+                var attr = new Attr { Name = html.Substring(start, i - start) };
                 while (i < n && char.IsWhiteSpace(html[i])) i++;
 
-                string raw = null;
-                char quote = '\0';
                 if (i < n && html[i] == '=')
                 {
                     i++;
                     while (i < n && char.IsWhiteSpace(html[i])) i++;
                     if (i < n && (html[i] == '"' || html[i] == '\''))
                     {
-                        quote = html[i];
-                        int end = html.IndexOf(quote, i + 1);
+                        attr.Quote = html[i];
+                        int end = html.IndexOf(attr.Quote, i + 1);
                         if (end < 0) end = n;
-                        raw = html.Substring(i + 1, end - i - 1);
+                        attr.Raw = html.Substring(i + 1, end - i - 1);
                         i = Math.Min(n, end + 1);
                     }
                     else
                     {
                         start = i;
                         while (i < n && !char.IsWhiteSpace(html[i]) && html[i] != '>') i++;
-                        raw = html.Substring(start, i - start);
+                        attr.Raw = html.Substring(start, i - start);
                     }
                 }
-                if (!el.HasAttribute(name)) el.Attrs.Add(new DomAttribute(owner, name, raw, quote));
+                el.Attrs.Add(attr);
             }
             return false;
         }
