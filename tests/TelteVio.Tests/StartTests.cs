@@ -39,9 +39,15 @@ namespace TelteVio.Tests
                     Assert.True(Common.TestTimeleft > 7190 && Common.TestTimeleft <= 7200);
                     Ui.Answer = f => DialogResult.OK;
                     Ui.Call(exam, "SubmitExam_Click", null, null);
-                    Form result = Application.OpenForms.Cast<Form>().Single();
-                    resultStayed = result is ExamRerultFrm && exam.IsDisposed;
-                    result.Close();
+                    Timer later = new Timer() { Interval = 300 };
+                    later.Tick += delegate
+                    {
+                        later.Stop();
+                        Form result = Application.OpenForms.Cast<Form>().Single();
+                        resultStayed = result is ExamRerultFrm && exam.IsDisposed;
+                        result.Close();
+                    };
+                    later.Start();
                 });
                 Assert.True(resultStayed);
                 Assert.Empty(Application.OpenForms.Cast<Form>());
