@@ -28,6 +28,8 @@ namespace TelteVio.Tests
 
         private static readonly HashSet<Form> answered = new HashSet<Form>();
 
+        private static readonly string database = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TelteVio.Tests.db");
+
         static Ui()
         {
             Environment.SetEnvironmentVariable("MONO_BROWSER_ENGINE", "webkit");
@@ -106,9 +108,8 @@ namespace TelteVio.Tests
         private static void MakeDatabase(string[] sql)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            string path = Path.Combine(dir, "TelteVio.Tests.db");
-            File.Delete(path);
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + path))
+            File.Delete(database);
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + database))
             {
                 conn.Open();
                 List<string> scripts = new List<string>() { File.ReadAllText(Path.Combine(dir, "schema.sql")), File.ReadAllText(Path.Combine(dir, "sample-exam.sql")) };
@@ -125,7 +126,7 @@ namespace TelteVio.Tests
 
         public static object Scalar(string sql)
         {
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TelteVio.Tests.db")))
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + database))
             {
                 conn.Open();
                 return new SqliteCommand(sql, conn).ExecuteScalar();
