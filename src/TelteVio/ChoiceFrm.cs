@@ -225,7 +225,10 @@ namespace TelteVio
 
             // The template page is loaded first. Each ShowProblem call later writes into this
             // document, and the card, navigation and save handlers all read its input elements.
+            // Navigate returns before the page has loaded, so the load is waited for here.
             webBrowser1.Navigate(@"\MyHTML\ChoiceHtml.html");
+            while (webBrowser1.ReadyState != WebBrowserReadyState.Complete)
+                Application.DoEvents();
             List<JFT_Match> Matchs = new SystemHelpLibrary.BLL.JFT_Match().Select();
             List<JFT_Match> selectMatchs = Matchs.FindAll(delegate(SystemHelpLibrary.Model.JFT_Match p) { return p.ExamNumber == Common.ExamNumber; });
             string strMatch = "";
@@ -641,8 +644,9 @@ namespace TelteVio
                 }
 
             }
-            // Cancelling the confirmation dialog leaves the exam running.
-            if (DialogResult.Cancel == new ProgressFrm(1).ShowDialog())
+            // Cancelling the confirmation dialog leaves the exam running while time is left. Once
+            // the time has run out, the exam is submitted whatever the answer.
+            if (DialogResult.Cancel == new ProgressFrm(1).ShowDialog() && Common.TestTimeleft > 0)
                 return;
             // The timer is stopped before the result form opens, so automatic submission cannot
             // fire a second time.

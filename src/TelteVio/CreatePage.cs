@@ -254,7 +254,7 @@ namespace TelteVio
                 string localImagePath = AppDomain.CurrentDomain.BaseDirectory + "Image/" + Common.CurrentCourse.Sign + "/";    
                 string imagePath = localImagePath + ImageName[0];    
                 StringBuilder html = new StringBuilder();    
-                html.Append("<div  style=\'font-size: 18px; margin-top:10px;margin-bottom:10px;\' ><img src=\'" + imageGuid + "\' />" + imagePath + "</img><span>");    
+                html.Append("<div  style=\'font-size: 18px; margin-top:10px;margin-bottom:10px;\' ><img src=\'" + imagePath + "\' /><span>");    
                 html.Append(result);    
                 html.Append(".</span><span>");    
                 html.Append(content);    

@@ -53,6 +53,9 @@ namespace TelteVio
             JFTUtility.Hook.Instance().SetHook();
             webTestAnswer.Navigate(StringLookup.Get(18));
             webResultAnswer.Navigate(StringLookup.Get(18));
+            // Both blank pages must have loaded before the first row's selection writes into them.
+            while (webTestAnswer.ReadyState != WebBrowserReadyState.Complete || webResultAnswer.ReadyState != WebBrowserReadyState.Complete)
+                Application.DoEvents();
             int type = -1;
             TiMuInfo obj = null;
             for (int i = 0; i < Common.UserAnswer.Count; i++)
@@ -198,14 +201,13 @@ namespace TelteVio
             // Index 0 seeds both strings so the separator only goes between items. With no answers
             // this throws.
             string ResIDS = Common.UserAnswer[0].ResID;
-            string AnswerS = Common.UserAnswer[0].Answers[0];
+            string AnswerS = string.Join("|", Common.UserAnswer[0].Answers);
             log.ExamNumber = Common.ExamNumber;
             for (int i = 1; i < Common.UserAnswer.Count; i++)
             {
                 ResIDS += StringLookup.Get(474) + Common.UserAnswer[i].ResID;
-                // Only the first answer of each item is logged. Multi-blank answers lose every
-                // blank after the first.
-                AnswerS += StringLookup.Get(474) + Common.UserAnswer[i].Answers[0];
+                // The blanks of one item are joined by "|", as the keys in answer2 are.
+                AnswerS += StringLookup.Get(474) + string.Join("|", Common.UserAnswer[i].Answers);
             }
             log.ResIds = ResIDS;
             log.Answers = AnswerS;

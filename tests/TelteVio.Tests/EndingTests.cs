@@ -39,7 +39,8 @@ namespace TelteVio.Tests
                 Ui.Call(frm, "myTimer_Tick", null, EventArgs.Empty);
                 Assert.Equal(new[] { "错误消息|剩余时间还有5分钟，请抓紧时间" }, Ui.Dialogs);
                 Common.TestTimeleft = 1;
-                Ui.Answer = f => DialogResult.OK;
+                // Once the time has run out, Cancel on the confirmation submits all the same.
+                Ui.Answer = f => DialogResult.Cancel;
                 Ui.Call(frm, "myTimer_Tick", null, EventArgs.Empty);
                 Assert.True(frm.IsDisposed);
                 Assert.Single(Application.OpenForms.OfType<ExamRerultFrm>());

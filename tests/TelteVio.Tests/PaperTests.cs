@@ -22,6 +22,19 @@ namespace TelteVio.Tests
         }
 
         [Fact]
+        public void ChoiceQuestionImageLoadsFromItsPath()
+        {
+            Ui.Run(delegate ()
+            {
+                Common.CurrentCourse.Sign = "demo";
+                System.Data.DataTable dt = new SystemHelpLibrary.BLL.JFT_Problem().GetProblemById("1001");
+                string html = new CreatePage().CreateBody(dt.Rows[0], 1, new[] { "" }, new[] { "A.png" });
+                Assert.Contains("<img src='" + System.AppDomain.CurrentDomain.BaseDirectory + "Image/demo/A.png' />", html);
+                Assert.DoesNotContain("img11", html);
+            });
+        }
+
+        [Fact]
         public void MatchRowsNarrowThePaperToTheMatchedIds()
         {
             Ui.Run(delegate ()
