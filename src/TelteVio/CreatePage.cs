@@ -249,7 +249,6 @@ namespace TelteVio
                 string analysis = dr["F_Analysis"].ToString();    
                 string explain = dr["F_Explain"].ToString();    
                 string choices = this.SplitChoice(dr, Answer);    
-                string imageGuid = dr["F_ImageGuid"].ToString();    
                 string remoteImagePath = "/Image/" + ServerInfo.IP + StringLookup.Get(6404) + Common.CurrentCourse.Sign + "/";    
                 string localImagePath = AppDomain.CurrentDomain.BaseDirectory + "Image/" + Common.CurrentCourse.Sign + "/";    
                 string imagePath = localImagePath + ImageName[0];    
